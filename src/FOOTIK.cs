@@ -61,18 +61,17 @@ namespace DestinyScript1
             // left foot IK
             Vector3 posL = this.animator.GetIKPosition(AvatarIKGoal.LeftFoot);
 
-            // Reuses the right foot's variables; the right foot is fully set before this
-            // overwrites them.
-            hitR = Physics.Raycast(posL + Vector3.up, Vector3.down, out hitInfoR, Mathf.Infinity, this._mask);
+            RaycastHit hitInfoL;
+            bool hitL = Physics.Raycast(posL + Vector3.up, Vector3.down, out hitInfoL, Mathf.Infinity, this._mask);
 
-            if (hitR)
+            if (hitL)
             {
                 this.animator.SetIKPositionWeight(AvatarIKGoal.LeftFoot, this.leftFootPosWeight);
-                this.animator.SetIKPosition(AvatarIKGoal.LeftFoot, hitInfoR.point + footOffset);
+                this.animator.SetIKPosition(AvatarIKGoal.LeftFoot, hitInfoL.point + footOffset);
 
-                Quaternion rotFeetR = Quaternion.LookRotation(Vector3.ProjectOnPlane(this.transform.forward, hitInfoR.normal), hitInfoR.normal);
+                Quaternion rotFeetL = Quaternion.LookRotation(Vector3.ProjectOnPlane(this.transform.forward, hitInfoL.normal), hitInfoL.normal);
                 this.animator.SetIKRotationWeight(AvatarIKGoal.LeftFoot, this.leftFootRotWeight);
-                this.animator.SetIKRotation(AvatarIKGoal.LeftFoot, rotFeetR);
+                this.animator.SetIKRotation(AvatarIKGoal.LeftFoot, rotFeetL);
             }
 
             else
